@@ -1,0 +1,6 @@
+using UnityEngine;
+
+
+public delegate void OnFullSCreenExitClosedListener();
+
+public delegate void OnPurcasePackageSuccess(string skuId);
