@@ -381,8 +381,8 @@ public class CameraMoveInterface
 
         oldTouch1 = curTouch1;
         // if moving to forbidden area, block it.
-        if (lockDownMov && movingDirection.y < 0f) movingDirection.z = 0;
-        if (lockUpMov && movingDirection.y > 0f) movingDirection.z = 0;
+        if (lockDownMov && movingDirection.z < 0f) movingDirection.z = 0;
+        if (lockUpMov && movingDirection.z > 0f) movingDirection.z = 0;
         if (lockLeftMov && movingDirection.x > 0f) movingDirection.x = 0;
         if (lockRightMov && movingDirection.x < 0f) movingDirection.x = 0;
         if (locakScaling) movingDirection.y = 0f;
@@ -401,7 +401,7 @@ public class CameraMoveInterface
         if (OperationCamMov.Instance.curScence == OperationCamMov.ScenceName.Elevator)
         {
             ray = new Ray(camObj.transform.position, (movingDirection - camObj.transform.position));
-            if (Physics.Raycast(ray, out hit, movingDirection.sqrMagnitude, 1 << 16))
+            if (Physics.Raycast(ray, out hit, Vector3.Distance(camObj.transform.position, movingDirection), 1 << 16))
             {
                 return;
             }

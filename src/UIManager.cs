@@ -26,6 +26,7 @@ public class UIManager : MonoBehaviour {
 
 	public void EnableUIPanel(UIPanelType type)
 	{
+		if (panels.ContainsKey(type)) return;
 		GameObject panel = Instantiate(Resources.Load(type.ToString())) as GameObject;
 		panel.transform.parent = transform;
 		panel.GetComponent<UIPanelFunc>().curPanelType = type;

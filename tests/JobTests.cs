@@ -35,6 +35,7 @@ public class JobTests : SceneTest
 		Assert.Contains("Sound: S_Button at volume 0", output.ToString());
 		Tap("UIRoot/Setting/CreditsBtn");
 		Assert.NotNull(GameObject.Find("UIRoot/Credits"));
+		UIManager.Instance.EnableUIPanel(UIManager.UIPanelType.Setting);
 		Tap("UIRoot/Setting/CrossBtn");
 		Assert.Null(GameObject.Find("UIRoot/Setting"));
 		Assert.Equal(1, UIManager.Instance.PanelNum);
