@@ -418,7 +418,6 @@ public class CameraMoveInterface
     {
 
         Vector3 fingerMovingDirection = Vector3.zero;
-        float scalingValue = 2f;
         Vector3 fingerRotateEuler = camObj.transform.eulerAngles;
 
         if (Input.touchCount == 2)

@@ -13,7 +13,7 @@ public class TestMask : MonoBehaviour {
 		
 		if(OperationCamMov.Instance.curScence == OperationCamMov.ScenceName.Normal && !DataManager.Instance.IsLowPerformance)
 		{
-			GameObject scene = Instantiate(Resources.Load("OperationScenceThing")) as GameObject ;
+			Instantiate(Resources.Load("OperationScenceThing"));
 		}
 
 
