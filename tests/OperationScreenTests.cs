@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class JobTests : SceneTest
+public class OperationScreenTests : SceneTest
 {
 	[Fact]
 	public void SettingShowsSavedStateAndSetsVolumes()
